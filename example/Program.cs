@@ -8,8 +8,9 @@ public static class Scene
         GameObject character = new() { tag = tag };
         character.AddComponent<AudioSource>();
         character.AddComponent<Renderer>();
-        character.AddComponent<HitPointController>().fadeOutTime = 60;
-        return character.GetComponent<HitPointController>();
+        HitPointController hp = character.AddComponent<HitPointController>();
+        hp.fadeOutTime = 60;
+        return hp;
     }
 
     public static WeaponController Arm(HitPointController character)
