@@ -47,7 +47,7 @@ public class WeaponController : MonoBehaviour
 
         timer = 0f;
 
-        GameObject prefab = Instantiate(weapon.prefab, hipTransform.position, hipTransform.rotation) as GameObject;
+        GameObject prefab = Instantiate(weapon.prefab, hipTransform.position, hipTransform.rotation);
 
         ProjectileController pc = prefab.GetComponent<ProjectileController>();
         pc.ShootProjectile(this, target);
