@@ -47,9 +47,9 @@ public class WeaponController : MonoBehaviour
 
         timer = 0f;
 
-        GameObject prefab = Instantiate(weapon.prefab, hipTransform.position, hipTransform.rotation);
+        GameObject projectile = Instantiate(weapon.prefab, hipTransform.position, hipTransform.rotation);
 
-        ProjectileController pc = prefab.GetComponent<ProjectileController>();
+        ProjectileController pc = projectile.GetComponent<ProjectileController>();
         pc.ShootProjectile(this, target);
     }
 }
